@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// Sets the Rigidbody velocity every frame, so collisions and gravity cannot change its path on any
+/// axis.
+/// </summary>
+public class velocidadx : MonoBehaviour {
+
+	public float velocidad = 5f;
+	// Use this for initialization
+	void Start () {
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		GetComponent<Rigidbody>().velocity = new Vector3(velocidad, 0, 0);
+	}
+}

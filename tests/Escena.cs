@@ -15,11 +15,21 @@ public abstract class Escena {
 		Social.reports.Clear ();
 		Input.acceleration = new Vector3 ();
 		Input.mouseButton = false;
+		Contado.creados = 0;
+	}
+
+	/// <summary>Counts the copies made of a prefab that carries it.</summary>
+	protected class Contado : MonoBehaviour {
+		public static int creados;
+
+		void Start () {
+			creados = creados + 1;
+		}
 	}
 
 	/// <summary>An object with every component the scripts look for on a scene object.</summary>
-	protected static GameObject Objeto (string nombre) {
-		GameObject objeto = new GameObject (nombre);
+	protected static GameObject Objeto (string nombre, bool prefab = false) {
+		GameObject objeto = prefab ? Engine.Prefab (nombre) : new GameObject (nombre);
 		objeto.AddComponent<SpriteRenderer> ();
 		objeto.AddComponent<SphereCollider> ();
 		objeto.AddComponent<BoxCollider> ();
@@ -57,7 +67,9 @@ public abstract class Escena {
 
 	/// <summary>The game's controller, on the object the scripts find by the name "controlador".</summary>
 	protected static T Controlador<T> () where T : MonoBehaviour, new() {
-		return Poner<T> (Objeto ("controlador"));
+		T control = Poner<T> (Objeto ("controlador"));
+		(typeof(T).GetField ("menuover")?.GetValue (control) as GameObject)?.SetActive (false);
+		return control;
 	}
 
 	protected static void Frames (float segundos) {
@@ -69,6 +81,25 @@ public abstract class Escena {
 	/// <summary>A contact as the engine reports it to the object's scripts.</summary>
 	protected static void Contacto (GameObject objeto, GameObject otro, string mensaje = "OnTriggerEnter") {
 		objeto.SendMessage (mensaje, otro.GetComponent<Collider> ());
+	}
+
+	/// <summary>The game over every game shares: the menu after the delay, the death counted, the best
+	/// stored and reported, the interstitial, and the scenes that Reiniciar and Menu load.</summary>
+	protected static void FinDePartida (MonoBehaviour control, string clave, string tabla, int puntos, string escena, float espera = 1.3f) {
+		GameObject menuover = (GameObject)control.GetType ().GetField ("menuover").GetValue (control);
+		admobScript admob = (admobScript)control.GetType ().GetField ("admob").GetValue (control);
+		Frames (espera - 0.1f);
+		Assert.False (menuover.activeInHierarchy);
+		Frames (0.2f);
+		Assert.True (menuover.activeInHierarchy);
+		Assert.Equal (1, PlayerPrefs.GetInt ("MuertesTotales"));
+		Assert.Equal (puntos, PlayerPrefs.GetInt (clave));
+		Assert.True (Informado (tabla, puntos));
+		Assert.Equal (1, admob.interstitialsShown);
+		control.SendMessage ("Reiniciar");
+		Assert.Equal (escena, SceneManager.GetActiveScene ().name);
+		control.SendMessage ("Menu");
+		Assert.Equal ("menu", SceneManager.GetActiveScene ().name);
 	}
 
 	protected static bool Informado (string id, double valor) {

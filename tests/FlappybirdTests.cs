@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 public class FlappybirdTests : Escena {
@@ -8,7 +7,6 @@ public class FlappybirdTests : Escena {
 
 	public FlappybirdTests () {
 		control = Controlador<controladorflappybird> ();
-		control.menuover.SetActive (false);
 		control.jugador.tag = "jugador";
 		control.jugador.GetComponent<Rigidbody> ().isKinematic = true;
 		Poner<fondo> (control.parallax1);
@@ -29,18 +27,9 @@ public class FlappybirdTests : Escena {
 		Assert.NotEqual (0f, fondoEnMarcha.x);
 
 		Contacto (suelo, control.jugador);
-		Frames (1.2f);
-		Assert.False (control.menuover.activeInHierarchy);
-		Frames (0.2f);
-		Assert.True (control.menuover.activeInHierarchy);
+		Frames (0.5f);
 		Assert.Equal (fondoEnMarcha.x, control.parallax1.GetComponent<fondo> ().Fondo.GetComponent<Renderer> ().material.mainTextureOffset.x);
-		Assert.Equal (1, PlayerPrefs.GetInt ("MuertesTotales"));
-		Assert.Equal (30, PlayerPrefs.GetInt ("MaximaFlappybird"));
-		Assert.True (Informado ("LEADERBOARD_FLAPPYBIRD_ID", 30));
-		Assert.Equal (1, control.admob.interstitialsShown);
-
-		control.Reiniciar ();
-		Assert.Equal ("flappybird", SceneManager.GetActiveScene ().name);
+		FinDePartida (control, "MaximaFlappybird", "LEADERBOARD_FLAPPYBIRD_ID", 30, "flappybird", 0.8f);
 	}
 
 	[Fact]

@@ -1,0 +1,51 @@
+using UnityEngine;
+using Xunit;
+
+public class CerraduraTests : Escena {
+	private readonly controladorcerradura control;
+
+	public CerraduraTests () {
+		control = Controlador<controladorcerradura> ();
+		Poner<seleccionarbola> (control.controladorbola);
+		Frames (0.1f);
+	}
+
+	private static float Giro (GameObject objeto) {
+		return objeto.transform.rotation.eulerAngles.z;
+	}
+
+	[Fact]
+	public void UnaPartidaPuntuaAlTocarEnSuSitioYTerminaAlFallar () {
+		control.Atacar ();
+		Frames (0.1f);
+		Assert.False (control.menuover.activeInHierarchy);
+		Assert.Equal (0f, Giro (control.jugador));
+
+		control.Iniciar ();
+		Frames (1f);
+		Assert.InRange (Giro (control.jugador), 309f, 311f);
+		control.SendMessage ("AccionSi");
+		control.Atacar ();
+		Frames (1f);
+		Assert.InRange (Giro (control.jugador), 1f, 1.5f);
+		int puntos = int.Parse (control.Textopuntos.text);
+		Assert.InRange (puntos, 5, 9);
+		seleccionarbola bolas = control.controladorbola.GetComponent<seleccionarbola> ();
+		Assert.Single (new[] { bolas.bola1, bolas.bola2, bolas.bola3, bolas.bola4, bolas.bola5, bolas.bola6, bolas.bola7,
+			bolas.bola8, bolas.bola9, bolas.bola10, bolas.bola11, bolas.bola12, bolas.bola13, bolas.bola14 }, b => b.activeInHierarchy);
+
+		control.Atacar ();
+		FinDePartida (control, "MaximaCerradura", "CgkI0Y2Fj88eEAIQDw", puntos, "cerradura");
+	}
+
+	[Fact]
+	public void FueraDeSitioElToqueAcabaLaPartida () {
+		control.Iniciar ();
+		control.SendMessage ("AccionSi");
+		control.SendMessage ("AccionNo");
+		control.Atacar ();
+		Frames (1.4f);
+		Assert.True (control.menuover.activeInHierarchy);
+		Assert.Equal ("0", control.Textopuntos.text);
+	}
+}

@@ -14,8 +14,7 @@ public class destruirsegundos : MonoBehaviour {
 
 	void Update () 
 	{
-		// The lifetime is fixed at 3 seconds from Start; the Segundos field is not read here.
-		if (Time.timeSinceLevelLoad >= creado + 3f)
+		if (Time.timeSinceLevelLoad >= creado + Segundos)
 		{
 			Destroy(gameObject);
 		}

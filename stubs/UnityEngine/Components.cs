@@ -62,7 +62,13 @@ namespace UnityEngine {
 	}
 
 	public class Animator : Behaviour {
-		private readonly Dictionary<string, bool> valores = new Dictionary<string, bool> ();
+		private Dictionary<string, bool> valores = new Dictionary<string, bool> ();
+
+		internal override Component Clonar () {
+			Animator copia = (Animator)base.Clonar ();
+			copia.valores = new Dictionary<string, bool> (valores);
+			return copia;
+		}
 
 		public bool GetBool (string name) {
 			return valores.TryGetValue (name, out bool valor) && valor;

@@ -54,10 +54,6 @@ namespace UnityEngine {
 		public static Vector3 operator * (Vector3 a, float d) {
 			return new Vector3 (a.x * d, a.y * d, a.z * d);
 		}
-
-		public override string ToString () {
-			return "(" + x + ", " + y + ", " + z + ")";
-		}
 	}
 
 	public struct Quaternion {
@@ -66,7 +62,7 @@ namespace UnityEngine {
 		public float z;
 		public float w;
 
-		public Quaternion (float x, float y, float z, float w) {
+		internal Quaternion (float x, float y, float z, float w) {
 			this.x = x;
 			this.y = y;
 			this.z = z;
@@ -167,7 +163,7 @@ namespace UnityEngine {
 		public float b;
 		public float a;
 
-		public Color (float r, float g, float b, float a) {
+		internal Color (float r, float g, float b, float a) {
 			this.r = r;
 			this.g = g;
 			this.b = b;
@@ -187,13 +183,6 @@ namespace UnityEngine {
 		public byte g;
 		public byte b;
 		public byte a;
-
-		public Color32 (byte r, byte g, byte b, byte a) {
-			this.r = r;
-			this.g = g;
-			this.b = b;
-			this.a = a;
-		}
 
 		public static implicit operator Color (Color32 c) {
 			return new Color (c.r / 255f, c.g / 255f, c.b / 255f, c.a / 255f);

@@ -16,7 +16,8 @@ public class DroppydotsTests : Escena {
 		spawndroppy spawn = Poner<spawndroppy> (Objeto ("spawn"));
 		spawn.control = control.gameObject;
 		spawn.Punto1 = spawn.Punto2 = spawn.Punto3 = spawn.Rapido = Objeto ("punto", true);
-		Poner<droppypunto> (spawn.Punto1).tag = "rojo";
+		Poner<droppypunto> (spawn.Punto1);
+		spawn.Punto1.tag = "rojo";
 		spawn.sp1.transform.position = spawn.sp2.transform.position = spawn.sp3.transform.position = new Vector3 (0, 5, 0);
 		spawn.sp4.transform.position = spawn.sp5.transform.position = spawn.sp6.transform.position = new Vector3 (0, 5, 0);
 		Frames (1.7f);
@@ -36,7 +37,8 @@ public class DroppydotsTests : Escena {
 		Assert.True (otro == null);
 
 		otro = Objeto ("otro");
-		Poner<droppypunto> (otro).tag = "azul";
+		Poner<droppypunto> (otro);
+		otro.tag = "azul";
 		Frames (0.02f);
 		Contacto (otro, control.jugador);
 		float altura = otro.transform.position.y;

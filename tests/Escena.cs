@@ -59,7 +59,7 @@ public abstract class Escena {
 			} else if (campo.FieldType == typeof(AudioClip)) {
 				campo.SetValue (script, new AudioClip ());
 			} else if (campo.FieldType == typeof(Sprite)) {
-				campo.SetValue (script, new Sprite { name = campo.Name });
+				campo.SetValue (script, new Sprite ());
 			}
 		}
 		return script;

@@ -81,11 +81,6 @@ namespace UnityEngine {
 	public class Component : Object {
 		public GameObject gameObject { get; internal set; }
 
-		public override string name {
-			get { return gameObject.name; }
-			set { gameObject.name = value; }
-		}
-
 		internal override bool Destruido {
 			get { return destruido || gameObject.destruido; }
 		}
@@ -96,7 +91,6 @@ namespace UnityEngine {
 
 		public string tag {
 			get { return gameObject.tag; }
-			set { gameObject.tag = value; }
 		}
 
 		public T GetComponent<T> () {

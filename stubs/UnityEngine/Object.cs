@@ -9,7 +9,7 @@ namespace UnityEngine {
 		private string nombre = "";
 		internal bool destruido;
 
-		public virtual string name {
+		public string name {
 			get { return nombre; }
 			set { nombre = value; }
 		}

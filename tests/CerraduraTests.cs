@@ -3,10 +3,13 @@ using Xunit;
 
 public class CerraduraTests : Escena {
 	private readonly controladorcerradura control;
+	private readonly seleccionarbola bolas;
 
 	public CerraduraTests () {
 		control = Controlador<controladorcerradura> ();
-		Poner<seleccionarbola> (control.controladorbola);
+		bolas = Poner<seleccionarbola> (control.controladorbola);
+		Poner<colisioncerradura> (bolas.bola1);
+		control.jugador.tag = "jugador";
 		Frames (0.1f);
 	}
 
@@ -24,13 +27,12 @@ public class CerraduraTests : Escena {
 		control.Iniciar ();
 		Frames (1f);
 		Assert.InRange (Giro (control.jugador), 309f, 311f);
-		control.SendMessage ("AccionSi");
+		Contacto (bolas.bola1, control.jugador);
 		control.Atacar ();
 		Frames (1f);
 		Assert.InRange (Giro (control.jugador), 1f, 1.5f);
 		int puntos = int.Parse (control.Textopuntos.text);
 		Assert.InRange (puntos, 5, 9);
-		seleccionarbola bolas = control.controladorbola.GetComponent<seleccionarbola> ();
 		Assert.Single (new[] { bolas.bola1, bolas.bola2, bolas.bola3, bolas.bola4, bolas.bola5, bolas.bola6, bolas.bola7,
 			bolas.bola8, bolas.bola9, bolas.bola10, bolas.bola11, bolas.bola12, bolas.bola13, bolas.bola14 }, b => b.activeInHierarchy);
 
@@ -41,8 +43,8 @@ public class CerraduraTests : Escena {
 	[Fact]
 	public void FueraDeSitioElToqueAcabaLaPartida () {
 		control.Iniciar ();
-		control.SendMessage ("AccionSi");
-		control.SendMessage ("AccionNo");
+		Contacto (bolas.bola1, control.jugador);
+		Contacto (bolas.bola1, control.jugador, "OnTriggerExit");
 		control.Atacar ();
 		Frames (1.4f);
 		Assert.True (control.menuover.activeInHierarchy);

@@ -50,16 +50,18 @@ public class PatosTests : Escena {
 	public void LosPatosSueltanBalasQueSumanSiete () {
 		control.Iniciar ();
 		GameObject caja = Objeto ("caja", true);
+		Poner<ammopatos> (caja);
 		for (int i = 0; i < 30 && GameObject.Find ("caja(Clone)") == null; i++) {
 			GameObject pato = Objeto ("pato");
 			Poner<pato> (pato).balas = caja;
 			Frames (0.02f);
 			Cazar (pato);
 		}
-		Assert.NotNull (GameObject.Find ("caja(Clone)"));
+		GameObject soltada = GameObject.Find ("caja(Clone)");
+		Assert.NotNull (soltada);
 		control.SendMessage ("Disparar");
-		control.SendMessage ("RecogerBalas");
-		Frames (0.02f);
+		GameObject bala = Cazar (soltada);
+		Assert.True (soltada == null && bala == null);
 		Assert.Equal ("26", control.textobalas.text);
 	}
 }

@@ -346,8 +346,8 @@ public class controladorarkanoid : MonoBehaviour {
 
 		}
 
-		// Also true on every later frame of a finished tenth level, so completion keeps running
-		// each frame: score report and ad repeat.
+		// Each branch clears bolasconseguidas, so a cleared level, and the finished tenth, runs this
+		// once.
 		if(bolasconseguidas >= Bolastotales){
 
 			boton1.SetActive (false);
@@ -368,6 +368,9 @@ public class controladorarkanoid : MonoBehaviour {
 			if (bolaextra != null) {
 
 				Destroy (bolaextra);
+
+				bolaextraActivada = false;
+				otraenjuego = false;
 
 			}
 
@@ -404,6 +407,8 @@ public class controladorarkanoid : MonoBehaviour {
 			}else if(nivelActual > 10){
 
 				gamecomplete.SetActive (true);
+
+				bolasconseguidas = 0;
 
 				puntuacionMaxima = PlayerPrefs.GetInt ("MaximaArkanoid");
 

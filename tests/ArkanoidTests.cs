@@ -85,6 +85,42 @@ public class ArkanoidTests : Escena {
 	}
 
 	[Fact]
+	public void LaBolaExtraNoPasaDeNivel () {
+		control.bolaPrefab.AddComponent<Contado> ();
+		control.SendMessage ("Bonus2");
+		Contacto (destructor, control.bolainicial);
+		for (int i = 0; i < 16; i++) {
+			control.SendMessage ("Puntos");
+		}
+		Frames (0.02f);
+		Contacto (destructor, GameObject.Find ("Pelota(Clone)"));
+		Frames (0.02f);
+		Assert.NotNull (GameObject.Find ("Pelota(Clone)"));
+		Assert.Equal ("0", control.Textovidas.text);
+		control.SendMessage ("Bonus2");
+		Frames (0.02f);
+		Contacto (destructor, GameObject.Find ("Pelotaextra(Clone)"));
+		Frames (0.02f);
+		Assert.Equal (2, Contado.creados);
+	}
+
+	[Fact]
+	public void ElDecimoNivelCompletaLaPartidaUnaSolaVez () {
+		control.gamecomplete.SetActive (false);
+		foreach (int ladrillos in new[] { 16, 24, 32, 27, 36, 24, 48, 36, 18, 40 }) {
+			for (int i = 0; i < ladrillos; i++) {
+				control.SendMessage ("Puntos");
+			}
+			Frames (0.02f);
+		}
+		Assert.True (control.gamecomplete.activeInHierarchy);
+		Frames (0.5f);
+		Assert.Equal (1, control.admob.interstitialsShown);
+		Assert.Equal (301, PlayerPrefs.GetInt ("MaximaArkanoid"));
+		Assert.True (Informado ("LEADERBOARD_ID_ARKANOID", 301));
+	}
+
+	[Fact]
 	public void ElBonusDisparaCincoMisiles () {
 		control.misil = Objeto ("misil", true);
 		Poner<misil> (control.misil);

@@ -71,9 +71,9 @@ public class bloqueinvaders : MonoBehaviour {
 				GetComponent<AudioSource>().PlayOneShot (SonidoDisparo);
 			}
 
-		// With int arguments Random.Range excludes the upper bound, so values run 0 to 16 and the
-		// 17 case never happens; punto9 fires on 16 alone.
-		int MarcianoQueDispara = Random.Range (0,17);
+		// With int arguments Random.Range excludes the upper bound, so values run 0 to 17: two for
+		// each punto.
+		int MarcianoQueDispara = Random.Range (0,18);
 		if (MarcianoQueDispara == 0 || MarcianoQueDispara == 1)
 		{
 			Instantiate (this.balaenemigo,punto1.transform.position,this.balaenemigo.transform.rotation);

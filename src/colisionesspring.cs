@@ -10,14 +10,16 @@ public class colisionesspring : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		
+
+		// Found here too, so a trigger that fires before the first Update finds Control.
+		Control = GameObject.Find ("controlador");
+
 	}
 	
 	// Update is called once per frame
 	void Update () {
 
-		// Found on every frame, so a trigger that fires before the first Update will find Control
-		// still null.
+		// Found again on every frame.
 		Control = GameObject.Find ("controlador");
 
 	}

@@ -221,7 +221,7 @@ void Mutear(){
 	}
 void Crearfila(){
 		// Each row prefab is chosen by two values of numero.
-		int numero=Random.Range(0,15);
+		int numero=Random.Range(0,16);
 		if(numero==0 || numero==8){
 		Instantiate(fila1,posicionCrear,fila1.transform.rotation);
 		}else if(numero==1 || numero==9){

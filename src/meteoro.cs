@@ -77,8 +77,8 @@ public class meteoro : MonoBehaviour {
 			// a different score.
 			Control.GetComponent<controladorasteroids>().SendMessage(MensajePuntos);
 				if(divisible){
-					int a = Random.Range(0, 1);
-					int b = Random.Range(0, 1);
+					int a = Random.Range(0, 2);
+					int b = Random.Range(0, 2);
 						if(a == 0 || b == 1){
 							Instantiate(Division1, transform.position, Division1.transform.rotation);
 						}

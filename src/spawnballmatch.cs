@@ -43,9 +43,9 @@ public class spawnballmatch : MonoBehaviour {
 	}
 	
 	void Spawmear(){
-		// The integer overloads exclude the upper bound, giving n in 0 to 10 and n1 in 0 to 2.
-		int n = Random.Range(0,11);
-		int n1 = Random.Range(0,3);
+		// The integer overloads exclude the upper bound, giving n in 0 to 11 and n1 in 0 to 3.
+		int n = Random.Range(0,12);
+		int n1 = Random.Range(0,4);
 		if(n1 == 0 || n1 == 2){
 			// n mod 4 chooses the block: b1 for 0, b2 for 1, b3 for 2, b4 for 3.
 			if(n == 0 || n == 4 || n == 8){

@@ -12,8 +12,7 @@ public class AsteroidsTests : Escena {
 		meteoro piedra = Poner<meteoro> (roca);
 		piedra.MensajePuntos = "Puntos3";
 		piedra.divisible = true;
-		piedra.Division1 = Objeto ("mitad1", true);
-		piedra.Division2 = Objeto ("mitad2", true);
+		piedra.Division1 = piedra.Division2 = Objeto ("mitad", true);
 		Frames (0.1f);
 		control.Iniciar ();
 	}
@@ -38,11 +37,10 @@ public class AsteroidsTests : Escena {
 		}
 		Frames (0.1f);
 		Assert.True (roca == null);
-		Assert.NotNull (GameObject.Find ("mitad1(Clone)"));
-		Assert.NotNull (GameObject.Find ("mitad2(Clone)"));
+		Assert.NotNull (GameObject.Find ("mitad(Clone)"));
 		Assert.Equal ("3", control.Textopuntos.text);
 
-		GameObject otra = GameObject.Find ("mitad1(Clone)");
+		GameObject otra = GameObject.Find ("mitad(Clone)");
 		Poner<meteoro> (otra);
 		Frames (0.1f);
 		for (int vida = 6; vida > 1; vida--) {

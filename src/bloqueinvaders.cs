@@ -122,23 +122,23 @@ public class bloqueinvaders : MonoBehaviour {
 
 		// worldPositionStays is true so each invader keeps its punto position while becoming a
 		// child, which keeps childCount counting the block.
-		GameObject marciano1 = Instantiate (marciano, punto1.transform.position, marciano.transform.rotation) as GameObject;
+		GameObject marciano1 = Instantiate (marciano, punto1.transform.position, marciano.transform.rotation);
 		marciano1.transform.SetParent (gameObject.transform, true);
-		GameObject marciano2 = Instantiate (marciano, punto2.transform.position, marciano.transform.rotation) as GameObject;
+		GameObject marciano2 = Instantiate (marciano, punto2.transform.position, marciano.transform.rotation);
 		marciano2.transform.SetParent (gameObject.transform, true);
-		GameObject marciano3 = Instantiate (marciano, punto3.transform.position, marciano.transform.rotation) as GameObject;
+		GameObject marciano3 = Instantiate (marciano, punto3.transform.position, marciano.transform.rotation);
 		marciano3.transform.SetParent (gameObject.transform, true);
-		GameObject marciano4 = Instantiate (marciano, punto4.transform.position, marciano.transform.rotation) as GameObject;
+		GameObject marciano4 = Instantiate (marciano, punto4.transform.position, marciano.transform.rotation);
 		marciano4.transform.SetParent (gameObject.transform, true);
-		GameObject marciano5 = Instantiate (marciano, punto5.transform.position, marciano.transform.rotation) as GameObject;
+		GameObject marciano5 = Instantiate (marciano, punto5.transform.position, marciano.transform.rotation);
 		marciano5.transform.SetParent (gameObject.transform, true);
-		GameObject marciano6 = Instantiate (marciano, punto6.transform.position, marciano.transform.rotation) as GameObject;
+		GameObject marciano6 = Instantiate (marciano, punto6.transform.position, marciano.transform.rotation);
 		marciano6.transform.SetParent (gameObject.transform, true);
-		GameObject marciano7 = Instantiate (marciano, punto7.transform.position, marciano.transform.rotation) as GameObject;
+		GameObject marciano7 = Instantiate (marciano, punto7.transform.position, marciano.transform.rotation);
 		marciano7.transform.SetParent (gameObject.transform, true);
-		GameObject marciano8 = Instantiate (marciano, punto8.transform.position, marciano.transform.rotation) as GameObject;
+		GameObject marciano8 = Instantiate (marciano, punto8.transform.position, marciano.transform.rotation);
 		marciano8.transform.SetParent (gameObject.transform, true);
-		GameObject marciano9 = Instantiate (marciano, punto9.transform.position, marciano.transform.rotation) as GameObject;
+		GameObject marciano9 = Instantiate (marciano, punto9.transform.position, marciano.transform.rotation);
 		marciano9.transform.SetParent (gameObject.transform, true);
 	}
 }

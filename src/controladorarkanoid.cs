@@ -394,7 +394,7 @@ public class controladorarkanoid : MonoBehaviour {
 
 				// The new ball is parented to the paddle so it rides along until launched; the 0.7
 				// scale offsets the parent's scale.
-				GameObject newObject = Instantiate(bolaPrefab, posicionBolainicial, bolaPrefab.transform.rotation) as GameObject;
+				GameObject newObject = Instantiate(bolaPrefab, posicionBolainicial, bolaPrefab.transform.rotation);
 
 				newObject.transform.SetParent (barra.transform);
 					
@@ -644,7 +644,7 @@ public class controladorarkanoid : MonoBehaviour {
 
 			bolaextraActivada = true;
 
-			GameObject bolaextra = Instantiate(bolaextraprefab, posicionBolainicial, bolaextraprefab.transform.rotation) as GameObject;
+			GameObject bolaextra = Instantiate(bolaextraprefab, posicionBolainicial, bolaextraprefab.transform.rotation);
 
 			bolaextra.transform.SetParent (barra.transform);
 
@@ -664,7 +664,7 @@ public class controladorarkanoid : MonoBehaviour {
 
 			vidas = vidas - 1;
 
-			GameObject newObject = Instantiate(bolaPrefab, posicionBolainicial, bolaPrefab.transform.rotation) as GameObject;
+			GameObject newObject = Instantiate(bolaPrefab, posicionBolainicial, bolaPrefab.transform.rotation);
 			newObject.transform.SetParent (barra.transform);
 			newObject.transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
 

@@ -376,7 +376,7 @@ public class controladordroppydots : MonoBehaviour {
 	//llamada cuando se detecta una colision con un punto y se aumenta en puntuacion si el juego sigue en ejecucion (estando vivo el jugador)
 	private void Puntos()
 	{
-		if (tiempoover == 0 && tiempoover == 0) 
+		if (tiempoover == 0) 
 		{
 			puntuacion = puntuacion + 12;
 			if (mute == 0) 

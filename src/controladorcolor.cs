@@ -186,8 +186,7 @@ public class controladorcolor : MonoBehaviour {
 		// Clearing the sprite hides the player and the collider is turned off so no more triggers
 		// arrive.
 		jugador.GetComponent<SpriteRenderer> ().sprite = null;
-		SphereCollider jugadormuerto = jugador.GetComponent<SphereCollider>();
-		jugadormuerto.enabled = false;
+		jugador.GetComponent<SphereCollider>().enabled = false;
 		// Freezes all falling points before the game-over delay starts.
 		Pararpuntos ();
 		puntospuntos.SetActive (false);

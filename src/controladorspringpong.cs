@@ -158,12 +158,12 @@ public class controladorspringpong : MonoBehaviour {
 
 	void Abajo() {
 		if(PlatAbajo.transform.position.x == 0) {
-			Vector3 posicionarriba = new Vector3(-1f, PlatAbajo.transform.position.y, PlatAbajo.transform.position.z);
-			PlatAbajo.transform.position = posicionarriba;
+			Vector3 posicionabajo = new Vector3(-1f, PlatAbajo.transform.position.y, PlatAbajo.transform.position.z);
+			PlatAbajo.transform.position = posicionabajo;
 		}
 		else if(PlatAbajo.transform.position.x == -1) {
-			Vector3 posicionarriba = new Vector3(0f, PlatAbajo.transform.position.y, PlatAbajo.transform.position.z);
-			PlatAbajo.transform.position = posicionarriba;
+			Vector3 posicionabajo = new Vector3(0f, PlatAbajo.transform.position.y, PlatAbajo.transform.position.z);
+			PlatAbajo.transform.position = posicionabajo;
 		}
 	}
 

@@ -8,7 +8,7 @@ public class seguirSencillo : MonoBehaviour
 {
     public GameObject Objetivo;
     public bool vertical;
-    bool si;
+    bool parado;
     public bool distancia;
     public float Distacia = 100;
     // Start is called before the first frame update
@@ -20,8 +20,8 @@ public class seguirSencillo : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Once Paramiento runs, following stops for good; nothing resets si.
-        if (!si)
+        // Once Paramiento runs, following stops for good; nothing resets parado.
+        if (!parado)
         {
             if (!vertical)
             {
@@ -58,6 +58,6 @@ public class seguirSencillo : MonoBehaviour
     /// </summary>
     void Paramiento()
     {
-        si = true;
+        parado = true;
     }
 }
